@@ -14,15 +14,19 @@ public class BrakeZone : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
-        // Any collider entering the zone applies these values to that car.
+        // Only that car entering the zone applies these values to it.
+        if (other.gameObject != AICar)
+            return;
         AICar.GetComponent<AICar_Script>().BrakePower = brakingPower;
         AICar.GetComponent<AICar_Script>().EngineTorque = enginePower;
     }
 
     void OnTriggerExit(Collider other)
     {
+        if (other.gameObject != AICar)
+            return;
         AICar.GetComponent<AICar_Script>().BrakePower = 0;
-        // With deltaTime 0.02, torque is 20 + 580 * 0.02 = 31.6, near enginePower.
-        AICar.GetComponent<AICar_Script>().EngineTorque = Mathf.Lerp(enginePower, 600, Time.deltaTime);
+        // Leaving the zone restores full power.
+        AICar.GetComponent<AICar_Script>().EngineTorque = 600;
     }
 }

@@ -141,11 +141,6 @@ namespace UnityEngine
         public static float deltaTime = 0.02f;
     }
 
-    public static class Mathf
-    {
-        public static float Lerp(float a, float b, float t) => a + (b - a) * Math.Clamp(t, 0f, 1f);
-    }
-
     public static class Application
     {
         public static string loadedLevelName;

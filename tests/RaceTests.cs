@@ -75,6 +75,7 @@ public class RaceTests
         GameObject ai = new GameObject("AI");
         ai.tag = "AI";
         AICar_Script aiCar = ai.AddComponent<AICar_Script>();
+        Collider aiCollider = ai.AddComponent<Collider>();
         GameObject zone = Trigger<BrakeZone>("BrakeZone");
         BrakeZone brakeZone = zone.GetComponent<BrakeZone>();
         brakeZone.brakingPower = 50;
@@ -82,12 +83,18 @@ public class RaceTests
         zone.SendMessage("Start");
 
         zone.SendMessage("OnTriggerEnter", Car("Player"));
+        Assert.Equal(0, aiCar.BrakePower);
+
+        zone.SendMessage("OnTriggerEnter", aiCollider);
         Assert.Equal(50, aiCar.BrakePower);
         Assert.Equal(300, aiCar.EngineTorque);
 
         zone.SendMessage("OnTriggerExit", Car("Player"));
+        Assert.Equal(50, aiCar.BrakePower);
+
+        zone.SendMessage("OnTriggerExit", aiCollider);
         Assert.Equal(0, aiCar.BrakePower);
-        Assert.Equal(306, aiCar.EngineTorque, 3);
+        Assert.Equal(600, aiCar.EngineTorque);
     }
 
     [Fact]
@@ -118,6 +125,13 @@ public class RaceTests
 
         Frames(100, KeyCode.RightArrow);
         Assert.Equal(270, steering.SteeringWheel.localEulerAngles.x, 0.1);
+        Assert.Equal(25, steering.Rudder.localEulerAngles.y, 0.1);
+
+        Frames(2000, KeyCode.RightArrow);
+        Assert.InRange(steering.Rudder.localEulerAngles.y, 329.95f, 330f);
+
+        Frames(100, KeyCode.LeftArrow);
+        Assert.Equal(335, steering.Rudder.localEulerAngles.y, 0.1);
     }
 
     [Fact]
