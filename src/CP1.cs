@@ -8,7 +8,7 @@ public class CP1 : MonoBehaviour
     public virtual void OnTriggerEnter(Collider CPTrigger)
     {
         // Only an object named exactly "Player" reports checkpoint one to the lap system.
-        if (((UnityEngine.GameObject)CPTrigger.gameObject).name == "Player")
+        if (CPTrigger.gameObject.name == "Player")
             GameObject.Find("Lap and CPSystem").SendMessage("CP1");
     }
 

@@ -8,7 +8,7 @@ public class CP1AI : MonoBehaviour
     public virtual void OnTriggerEnter(Collider CPTrigger)
     {
         // Sends the same CP1 message as the player trigger, but for the object named "AI".
-        if (((UnityEngine.GameObject)CPTrigger.gameObject).name == "AI")
+        if (CPTrigger.gameObject.name == "AI")
             GameObject.Find("Lap and CPSystem").SendMessage("CP1");
     }
 

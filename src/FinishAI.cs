@@ -8,7 +8,7 @@ public class FinishAI : MonoBehaviour
     public virtual void OnTriggerEnter(Collider Finish)
     {
         // Only an object named "AI" can complete a lap through this trigger.
-        if (((UnityEngine.GameObject)Finish.gameObject).name == "AI")
+        if (Finish.gameObject.name == "AI")
             GameObject.Find("Lap and CPSystem").SendMessage("Finish");
     }
 
