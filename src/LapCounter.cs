@@ -35,10 +35,9 @@ public class LapCounter : MonoBehaviour
 
     public virtual void Update()
     {
-        bool lapVisible = true;
         // The text is rewritten every frame, so a GUIText must be on this object. When hidden, it
         // shows a single space.
-        if (ShowLap == lapVisible)
+        if (ShowLap)
             guiText.text = "Leading Car Lap " + CurrentLap + " / " + NumberOfLaps;
         else
             guiText.text = " ";
