@@ -26,7 +26,7 @@ public class NewSteering : MonoBehaviour
             SteeringWheel.Rotate(-TurnRate * Time.deltaTime, 0f, 0f);
             // Angles read from 0 to 360. Left moves the rudder while it is turned right (180 or more)
             // or below MaximumRudder (30 by default), at half the wheel's rate; right mirrors it.
-            if (currentRudderDirection >= 180 || !(currentRudderDirection >= MaximumRudder))
+            if (currentRudderDirection >= 180 || currentRudderDirection < MaximumRudder)
                 Rudder.Rotate(0f, TurnRate * Time.deltaTime * 0.5f, 0f);
         }
         else
@@ -34,7 +34,7 @@ public class NewSteering : MonoBehaviour
             if (Input.GetKey(KeyCode.RightArrow))
             {
                 SteeringWheel.Rotate(TurnRate * Time.deltaTime, 0f, 0f);
-                if (currentRudderDirection <= 180 || !(currentRudderDirection <= 360 - MaximumRudder))
+                if (currentRudderDirection <= 180 || currentRudderDirection > 360 - MaximumRudder)
                     Rudder.Rotate(0f, -TurnRate * Time.deltaTime * 0.5f, 0f);
             }
         }
