@@ -1,6 +1,4 @@
-using System;
 using UnityEngine;
-using Boo.Lang;
 
 [System.Serializable]
 public class FinishAI : MonoBehaviour

@@ -1,6 +1,4 @@
-using System;
 using UnityEngine;
-using Boo.Lang;
 
 /// <summary>
 /// Takes checkpoint and finish messages by method name through SendMessage. CurrentCP counts the
